@@ -22,7 +22,7 @@ namespace GeneXus.Programs
 			{
 				new GeneXus.Programs.prcdebugfile(context ).execute(  AV95Pgmname,  "not existe") ;
 				AV12FacturaElectronica.Save();
-				new GeneXus.Programs.prcdebugfile99(context ).execute(  AV95Pgmname,  "luego de save") ;
+				new GeneXus.Programs.prcdebugfile(context ).execute(  AV95Pgmname,  "luego de save") ;
 				// Only the first message is written to the debug log here; all messages are
 				// appended to AV10errorMsg further down.
 				if ( AV12FacturaElectronica.Fail() )
@@ -112,10 +112,15 @@ namespace GeneXus.Programs
 							else
 							{
 								AV48FECabid = AV12FacturaElectronica.gxTpr_Fecabid;
-								// The id is collected only after the second Save succeeds; when
-								// validation passes no id is collected on this path.
+								// The id is collected once the second Save succeeds; a document that
+								// passes validation is collected in the else below.
 								AV73colFECabid.Add(AV48FECabid, 0);
 							}
+						}
+						else
+						{
+							AV48FECabid = AV12FacturaElectronica.gxTpr_Fecabid;
+							AV73colFECabid.Add(AV48FECabid, 0);
 						}
 					}
 					else
