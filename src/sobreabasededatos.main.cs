@@ -97,14 +97,9 @@ namespace GeneXus.Programs
 					}
 				}
 				AV8xmlreader.Close();
-				AV42existe = false;
 				/* Using cursor P002G4 */
 				pr_default.execute(2, new Object[] {AV29empresaID, AV12FacturaElectronica.gxTpr_Feiddoctipocfe, AV12FacturaElectronica.gxTpr_Feiddocserie, AV12FacturaElectronica.gxTpr_Feiddocnro, AV12FacturaElectronica.gxTpr_Feemirucemisor});
-				while ( (pr_default.getStatus(2) != 101) )
-				{
-					AV42existe = true;
-					break;
-				}
+				AV42existe = (pr_default.getStatus(2) != 101);
 				pr_default.close(2);
 				/* Execute user subroutine: 'PROCESAR SUCURSAL' */
 				S122028 ();
