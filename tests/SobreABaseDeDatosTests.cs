@@ -28,7 +28,7 @@ public class SobreABaseDeDatosTests
 	[Fact]
 	public void StoresNewCfesAndRegistersTheirBranch( )
 	{
-		Sql( "INSERT INTO Sucursal (EmpresaId, SucursalId, SucursalCodDgiSuc) VALUES (2, 4, 9)");
+		Sql( "INSERT INTO Sucursal (EmpresaId, SucursalId, SucursalCodDgiSuc) VALUES (2, 4, 9), (2, 1, 8)");
 		GxSimpleCollection ids = Run( new sobreabasededatos( ), 0, out string errorMsg, Cfe( 111, "A", 1), Cfe( 101, "A", 2));
 		Assert.Equal( "", errorMsg);
 		Assert.Equal( 2, ids.Count);
