@@ -53,6 +53,7 @@ namespace GeneXus.Programs
 		void executePrivate( )
 		{
 			Config.GetValueOf("FIRMARDOCUMENTOSENTABLAEXTERNA", out AV88FIRMARDOCUMENTOSENTABLAEXTERNA);
+			Config.GetValueOf("LLAMAGENERARQR", out AV87LlamaGenerarQR);
 			AV8xmlreader.OpenFromString(AV11CFEString);
 			while ( AV8xmlreader.Read() > 0 )
 			{
@@ -95,12 +96,33 @@ namespace GeneXus.Programs
 					{
 						AV12FacturaElectronica.gxTpr_Feemicdgdgisucur = (short)(NumberUtil.Val( AV8xmlreader.Value));
 					}
+					else if ( StringUtil.StrCmp(AV8xmlreader.LocalName, "MntPagar") == 0 )
+					{
+						AV62FEMntPagar = AV8xmlreader.Value;
+					}
+					else if ( StringUtil.StrCmp(AV8xmlreader.LocalName, "FchEmis") == 0 )
+					{
+						AV63FEFchEmis = AV8xmlreader.Value;
+					}
+					else if ( StringUtil.StrCmp(AV8xmlreader.LocalName, "DigestValue") == 0 )
+					{
+						AV60FEHash = AV8xmlreader.Value;
+					}
 				}
 				AV8xmlreader.Close();
 				/* Using cursor P002G4 */
 				pr_default.execute(2, new Object[] {AV29empresaID, AV12FacturaElectronica.gxTpr_Feiddoctipocfe, AV12FacturaElectronica.gxTpr_Feiddocserie, AV12FacturaElectronica.gxTpr_Feiddocnro, AV12FacturaElectronica.gxTpr_Feemirucemisor});
 				AV42existe = (pr_default.getStatus(2) != 101);
 				pr_default.close(2);
+				AV72prefix = string.Join("_", AV12FacturaElectronica.gxTpr_Feemirucemisor, AV12FacturaElectronica.gxTpr_Feiddoctipocfe, AV12FacturaElectronica.gxTpr_Feiddocserie, AV12FacturaElectronica.gxTpr_Feiddocnro);
+				AV59FEQRLink = "https://www.efactura.dgi.gub.uy/consultaQR/cfe?" + string.Join(",", AV72prefix.Replace('_', ','), AV62FEMntPagar, AV63FEFchEmis, AV60FEHash);
+				AV61ErrCode = 2;
+				if ( StringUtil.StrCmp(AV87LlamaGenerarQR, "S") == 0 )
+				{
+					AV49AbsolutePath = context.GetPhysicalPath( ) + AV72prefix + ".png";
+					File.WriteAllBytes(AV49AbsolutePath, QRCoder.PngByteQRCodeHelper.GetQRCode(AV59FEQRLink, QRCoder.QRCodeGenerator.ECCLevel.M, 4));
+					AV61ErrCode = 0;
+				}
 				/* Execute user subroutine: 'PROCESAR SUCURSAL' */
 				S122028 ();
 				/* Execute user subroutine: 'INICIO A BASE DE DATOS' */
@@ -110,7 +132,7 @@ namespace GeneXus.Programs
 			this.cleanup();
 		}
 
-		private string AV95Pgmname, AV91ErrorDescription, AV88FIRMARDOCUMENTOSENTABLAEXTERNA, AV66CFEFirmado, AV90FEXMLFirmadoSinSobre, AV11CFEString, AV10errorMsg, AV34errorMensaje, AV60FEHash, AV59FEQRLink, GXt_char1, GXt_char4, GXt_char5, AV87LlamaGenerarQR, AV49AbsolutePath, AV56errDesc, AV72prefix, AV46text, scmdbuf, A445CMN, A443CMSerie, A448CMEstadoCFE, A321FEFacturaIdUnico, A5FEIDDocSerie, AV85FECorreoReceptor, AV86IMPORTAR_CFE_RECONSULTAR, A557FirmaFEXMLFirmadoSinSobre, A558FirmaFEXMLFirmadoSinSobreAdend, A559FirmaFEQRImage, A560FirmaFEQRImageType, A561FirmaFEQRImageName, Gx_emsg, AV36errDescripcion, A317SucursalNombre, A318SucursalDireccion, A319SucursalTelefono, A438SucursalDepartamento, A439SucursalCiudad, A440SucursalCorreo, A441SucursalInfoAdicional;
+		private string AV95Pgmname, AV91ErrorDescription, AV88FIRMARDOCUMENTOSENTABLAEXTERNA, AV66CFEFirmado, AV90FEXMLFirmadoSinSobre, AV11CFEString, AV10errorMsg, AV34errorMensaje, AV60FEHash, AV62FEMntPagar, AV63FEFchEmis, AV59FEQRLink, GXt_char1, GXt_char4, GXt_char5, AV87LlamaGenerarQR, AV49AbsolutePath, AV56errDesc, AV72prefix, AV46text, scmdbuf, A445CMN, A443CMSerie, A448CMEstadoCFE, A321FEFacturaIdUnico, A5FEIDDocSerie, AV85FECorreoReceptor, AV86IMPORTAR_CFE_RECONSULTAR, A557FirmaFEXMLFirmadoSinSobre, A558FirmaFEXMLFirmadoSinSobreAdend, A559FirmaFEQRImage, A560FirmaFEQRImageType, A561FirmaFEQRImageName, Gx_emsg, AV36errDescripcion, A317SucursalNombre, A318SucursalDireccion, A319SucursalTelefono, A438SucursalDepartamento, A439SucursalCiudad, A440SucursalCorreo, A441SucursalInfoAdicional;
 		private DateTime Gx_date, GXt_dtime2, GXt_date3, A2FEFechaAlta, A555FirmaFEFechaAlta;
 		private long AV29empresaID, AV32sobreEEId, AV48FECabid, A1EmpresaId, A556FirmaFECabID, A236SobreEEId;
 		private int AV28nroError, AV105GXV2;

@@ -1,5 +1,7 @@
 // Tests of sobreabasededatos against database fe, started by db/setup.sh; each test starts from emptied tables.
+using System;
 using System.Data;
+using System.IO;
 using GeneXus.Application;
 using GeneXus.Programs;
 using GeneXus.Utils;
@@ -65,6 +67,20 @@ public class SobreABaseDeDatosTests
 		Assert.Equal( 0, ids.Count);
 		Assert.Equal( 1L, Sql( "SELECT count(*) FROM FacturaElectronica"));
 		Assert.Equal( true, Sql( "SELECT SobreEECmpYaExiste FROM SobreEE"));
+	}
+
+	[Fact]
+	public void StoresTheSignedXmlAndItsQrImage( )
+	{
+		Environment.SetEnvironmentVariable( "FIRMARDOCUMENTOSENTABLAEXTERNA", "S");
+		Environment.SetEnvironmentVariable( "LLAMAGENERARQR", "S");
+		Run( new sobreabasededatos( ), 0, out _, Cfe( 111, "A", 1));
+		Environment.SetEnvironmentVariable( "LLAMAGENERARQR", null);
+		Run( new sobreabasededatos( ), 0, out _, Cfe( 111, "A", 2));
+		Environment.SetEnvironmentVariable( "FIRMARDOCUMENTOSENTABLAEXTERNA", null);
+		Assert.Equal( Cfe( 111, "A", 1), Sql( "SELECT FirmaFEXMLFirmadoSinSobre FROM FEFacturaFirmas WHERE FirmaFECabID = 1"));
+		Assert.True( File.Exists( (string)Sql( "SELECT FirmaFEQRImage FROM FEFacturaFirmas WHERE FirmaFECabID = 1 AND FirmaFEQRImageType = 'png'")));
+		Assert.Equal( "", Sql( "SELECT FirmaFEQRImage FROM FEFacturaFirmas WHERE FirmaFECabID = 2"));
 	}
 
 	[Fact]
