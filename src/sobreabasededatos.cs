@@ -73,7 +73,7 @@ namespace GeneXus.Programs
 						if ( (pr_default.getStatus(7) == 1) )
 						{
 							context.Gx_err = 1;
-							Gx_emsg = (string)(context.GetMessage( "GXM_noupdate", ""));
+							Gx_emsg = context.GetMessage( "GXM_noupdate", "");
 						}
 						else
 						{
@@ -139,19 +139,19 @@ namespace GeneXus.Programs
 					{
 						AV27message = ((SdtMessages_Message)AV26messages.Item(AV105GXV2));
 						AV15i = (short)(AV15i+1);
-						AV10errorMsg = AV10errorMsg + StringUtil.Trim( StringUtil.Str( (decimal)(AV28nroError), 4, 0)) + "-" + AV27message.gxTpr_Description + StringUtil.NewLine( ) + "";
+						AV10errorMsg = AV10errorMsg + StringUtil.Trim( StringUtil.Str( AV28nroError, 4, 0)) + "-" + AV27message.gxTpr_Description + StringUtil.NewLine( ) + "";
 						new GeneXus.Programs.prcdebugfile(context ).execute(  AV95Pgmname,  AV10errorMsg) ;
-						AV105GXV2 = (int)(AV105GXV2+1);
+						AV105GXV2 = AV105GXV2+1;
 					}
 				}
 			}
 			else
 			{
 				new GeneXus.Programs.prcdebugfile(context ).execute(  AV95Pgmname,  "Existe: True") ;
-				new GeneXus.Programs.prcdebugfile(context ).execute(  AV95Pgmname,  "FEIDDocNro:" + StringUtil.Str( (decimal)(AV12FacturaElectronica.gxTpr_Feiddocnro), 7, 0)) ;
+				new GeneXus.Programs.prcdebugfile(context ).execute(  AV95Pgmname,  "FEIDDocNro:" + StringUtil.Str( AV12FacturaElectronica.gxTpr_Feiddocnro, 7, 0)) ;
 				new GeneXus.Programs.prcdebugfile(context ).execute(  AV95Pgmname,  "FEIDDocSerie:" + AV12FacturaElectronica.gxTpr_Feiddocserie) ;
-				new GeneXus.Programs.prcdebugfile(context ).execute(  AV95Pgmname,  "FEIDDocTipoCFE:" + StringUtil.Str( (decimal)(AV12FacturaElectronica.gxTpr_Feiddoctipocfe), 3, 0)) ;
-				new GeneXus.Programs.prcdebugfile(context ).execute(  AV95Pgmname,  "FEEMIRUCEmisor:" + StringUtil.Str( (decimal)(AV12FacturaElectronica.gxTpr_Feemirucemisor), 12, 0)) ;
+				new GeneXus.Programs.prcdebugfile(context ).execute(  AV95Pgmname,  "FEIDDocTipoCFE:" + StringUtil.Str( AV12FacturaElectronica.gxTpr_Feiddoctipocfe, 3, 0)) ;
+				new GeneXus.Programs.prcdebugfile(context ).execute(  AV95Pgmname,  "FEEMIRUCEmisor:" + StringUtil.Str( AV12FacturaElectronica.gxTpr_Feemirucemisor, 12, 0)) ;
 				/* Using cursor P002G10 */
 				pr_default.execute(8, new Object[] {AV29empresaID, AV32sobreEEId});
 				// Only the first matching envelope is marked: the loop breaks after one update and
@@ -233,7 +233,7 @@ namespace GeneXus.Programs
 				if ( (pr_default.getStatus(12) == 1) )
 				{
 					context.Gx_err = 1;
-					Gx_emsg = (string)(context.GetMessage( "GXM_noupdate", ""));
+					Gx_emsg = context.GetMessage( "GXM_noupdate", "");
 				}
 				else
 				{

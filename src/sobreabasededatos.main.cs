@@ -127,7 +127,7 @@ namespace GeneXus.Programs
 				S122028 ();
 				/* Execute user subroutine: 'INICIO A BASE DE DATOS' */
 				S111927 ();
-				AV28nroError = (int)(AV28nroError+1);
+				AV28nroError = AV28nroError+1;
 			}
 			this.cleanup();
 		}
