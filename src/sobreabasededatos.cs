@@ -274,7 +274,6 @@ namespace GeneXus.Programs
 			Gx_date = DateTime.MinValue;
 			AV90FEXMLFirmadoSinSobre = "";
 			AV11CFEString = "";
-			GXt_dtime2 = (DateTime)(DateTime.MinValue);
 			AV13FacturaElectronicaEmiTelefonos = new SdtFacturaElectronica_EmiTelefonos(context);
 			AV14FacturaElectronicaTotRetenPerceps = new SdtFacturaElectronica_TOTRetencPerceps(context);
 			AV16FacturaElectronicaDetalle = new SdtFacturaElectronica_Detalle(context);
@@ -287,10 +286,8 @@ namespace GeneXus.Programs
 			AV22FacturaElectronicaDscRcgGlobal = new SdtFacturaElectronica_DscRcgGlobal(context);
 			AV23FacturaElectronicaMediosPago = new SdtFacturaElectronica_MediosPago(context);
 			AV24FacturaElectronicaReferencias = new SdtFacturaElectronica_Referencia(context);
-			GXt_date3 = (DateTime)(DateTime.MinValue);
 			AV60FEHash = "";
 			AV59FEQRLink = "";
-			GXt_char1 = "";
 			AV87LlamaGenerarQR = "";
 			AV49AbsolutePath = "";
 			AV56errDesc = "";
@@ -364,8 +361,6 @@ namespace GeneXus.Programs
 			P002G7_n310FEFacturaEsExterna = new bool[] {false} ;
 			P002G7_A2FEFechaAlta = new DateTime[] {DateTime.MinValue} ;
 			P002G7_A3FECabId = new long[1] ;
-			GXt_char5 = "";
-			GXt_char4 = "";
 			P002G8_A1EmpresaId = new long[1] ;
 			P002G8_A4FEIDDocTipoCFE = new short[1] ;
 			P002G8_n4FEIDDocTipoCFE = new bool[] {false} ;

@@ -132,8 +132,8 @@ namespace GeneXus.Programs
 			this.cleanup();
 		}
 
-		private string AV95Pgmname, AV91ErrorDescription, AV88FIRMARDOCUMENTOSENTABLAEXTERNA, AV66CFEFirmado, AV90FEXMLFirmadoSinSobre, AV11CFEString, AV10errorMsg, AV34errorMensaje, AV60FEHash, AV62FEMntPagar, AV63FEFchEmis, AV59FEQRLink, GXt_char1, GXt_char4, GXt_char5, AV87LlamaGenerarQR, AV49AbsolutePath, AV56errDesc, AV72prefix, AV46text, scmdbuf, A445CMN, A443CMSerie, A448CMEstadoCFE, A321FEFacturaIdUnico, A5FEIDDocSerie, AV85FECorreoReceptor, AV86IMPORTAR_CFE_RECONSULTAR, A557FirmaFEXMLFirmadoSinSobre, A558FirmaFEXMLFirmadoSinSobreAdend, A559FirmaFEQRImage, A560FirmaFEQRImageType, A561FirmaFEQRImageName, Gx_emsg, AV36errDescripcion, A317SucursalNombre, A318SucursalDireccion, A319SucursalTelefono, A438SucursalDepartamento, A439SucursalCiudad, A440SucursalCorreo, A441SucursalInfoAdicional;
-		private DateTime Gx_date, GXt_dtime2, GXt_date3, A2FEFechaAlta, A555FirmaFEFechaAlta;
+		private string AV95Pgmname, AV91ErrorDescription, AV88FIRMARDOCUMENTOSENTABLAEXTERNA, AV66CFEFirmado, AV90FEXMLFirmadoSinSobre, AV11CFEString, AV10errorMsg, AV34errorMensaje, AV60FEHash, AV62FEMntPagar, AV63FEFchEmis, AV59FEQRLink, AV87LlamaGenerarQR, AV49AbsolutePath, AV56errDesc, AV72prefix, AV46text, scmdbuf, A445CMN, A443CMSerie, A448CMEstadoCFE, A321FEFacturaIdUnico, A5FEIDDocSerie, AV85FECorreoReceptor, AV86IMPORTAR_CFE_RECONSULTAR, A557FirmaFEXMLFirmadoSinSobre, A558FirmaFEXMLFirmadoSinSobreAdend, A559FirmaFEQRImage, A560FirmaFEQRImageType, A561FirmaFEQRImageName, Gx_emsg, AV36errDescripcion, A317SucursalNombre, A318SucursalDireccion, A319SucursalTelefono, A438SucursalDepartamento, A439SucursalCiudad, A440SucursalCorreo, A441SucursalInfoAdicional;
+		private DateTime Gx_date, A2FEFechaAlta, A555FirmaFEFechaAlta;
 		private long AV29empresaID, AV32sobreEEId, AV48FECabid, A1EmpresaId, A556FirmaFECabID, A236SobreEEId;
 		private int AV28nroError, AV105GXV2;
 		private short AV15i, AV61ErrCode, AV84SucursalID, AV107GXLvl2029, A51SucursalId, A320SucursalCodDgiSuc;
