@@ -453,9 +453,6 @@ namespace GeneXus.Programs
 			Gx_date = DateTimeUtil.Today( context);
 			/* GeneXus formulas. */
 			AV95Pgmname = "SobreABaseDeDatos";
-			Gx_date = DateTimeUtil.Today( context);
-			/* GeneXus formulas. */
-			AV95Pgmname = "SobreABaseDeDatos";
 			context.Gx_err = 0;
 		}
 	}
